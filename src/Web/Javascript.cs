@@ -1,0 +1,44 @@
+using Lucky.AssetManager.Assets.Fluent;
+
+namespace Lucky.AssetManager.Web
+{
+    public class Javascript : AssetBase
+    {
+        private Javascript()
+        {
+        }
+        /// <summary>
+        /// Creates a Javascript asset for the master page, where you don't have a separator component in
+        /// your master page and the asset is immediately displayed in the rendered view.
+        /// </summary>
+        /// <param name="path">Path of js file relative to the application root</param>
+        /// <param name="assetGroup">Name of the asset. Default usage does NOT need this parameter.</param>
+        public static IJavascriptAssetBuilder MasterAsset( string path, string assetGroup = null)
+        {
+            // Layout-page scripts are rendered right away rather than waiting for a Render call.
+            bool onLayoutPage = true;
+            return Asset(path, assetGroup, onLayoutPage);
+        }
+
+        public static IJavascriptAssetBuilder Asset(string path, string assetGroup = null, bool onLayoutPage=false)
+        {
+            // Each builder is tied to the asset manager for its group, so assets in different
+            // groups are rendered separately.
+            return new JavascriptAssetBuilder(path, GetAssetManager(assetGroup), assetGroup,onLayoutPage);
+        }
+
+        public static System.Web.IHtmlString Render(string assetGroup = null, string alternateName = null)
+        {
+            // The defaults here come from the Css settings, not from any Javascript settings, so
+            // changing the CSS combine or minimize options also changes script rendering.
+            return RenderAsset(AssetType.Javascript,
+                               AssetManager.Settings.Css.Combine, AssetManager.Settings.Css.Minimize,
+                               assetGroup, alternateName);
+        }
+        
+        public static System.Web.IHtmlString Render(bool combine, bool minimize, string assetGroup = null, string alternateName = null)
+        {
+            return RenderAsset(AssetType.Javascript, combine, minimize, assetGroup, alternateName);
+        }
+    }
+}
