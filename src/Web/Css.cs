@@ -15,7 +15,7 @@ namespace Lucky.AssetManager.Web
         /// <param name="assetGroup">Name of the asset. Default usage does NOT need this parameter.</param>
         public static ICssAssetBuilder MasterAsset( string path, string assetGroup = null)
         {
-            // Layout-page assets are rendered right away rather than waiting for a Render call.
+            // Layout-page assets are rendered first, before the assets registered by views.
             bool onLayoutPage = true;
             return Asset(path,assetGroup,onLayoutPage);
         }

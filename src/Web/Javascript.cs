@@ -15,7 +15,7 @@ namespace Lucky.AssetManager.Web
         /// <param name="assetGroup">Name of the asset. Default usage does NOT need this parameter.</param>
         public static IJavascriptAssetBuilder MasterAsset( string path, string assetGroup = null)
         {
-            // Layout-page scripts are rendered right away rather than waiting for a Render call.
+            // Layout-page scripts are rendered first, before the scripts registered by views.
             bool onLayoutPage = true;
             return Asset(path, assetGroup, onLayoutPage);
         }
@@ -29,10 +29,8 @@ namespace Lucky.AssetManager.Web
 
         public static System.Web.IHtmlString Render(string assetGroup = null, string alternateName = null)
         {
-            // The defaults here come from the Css settings, not from any Javascript settings, so
-            // changing the CSS combine or minimize options also changes script rendering.
             return RenderAsset(AssetType.Javascript,
-                               AssetManager.Settings.Css.Combine, AssetManager.Settings.Css.Minimize,
+                               AssetManager.Settings.Javascript.Combine, AssetManager.Settings.Javascript.Minimize,
                                assetGroup, alternateName);
         }
         
