@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
@@ -53,6 +55,23 @@ namespace Lucky.AssetManager.Tests
         public static HtmlHelper Html()
         {
             return new HtmlHelper(new ViewContext { HttpContext = new HttpContextWrapper(HttpContext.Current) }, new ViewPage());
+        }
+
+        /// <summary>
+        /// Writes a file into the site at a virtual path.
+        /// </summary>
+        public static void Write(string virtualPath, string content)
+        {
+            File.WriteAllText(HostingEnvironment.MapPath(virtualPath), content);
+        }
+
+        /// <summary>
+        /// The content of each file that the markup's tags point to, one a line.
+        /// </summary>
+        public static string Cached(string markup)
+        {
+            return string.Join("\n", Regex.Matches(markup, "(?:href|src)=\"([^\"]+)\"").Cast<Match>()
+                .Select(m => File.ReadAllText(HostingEnvironment.MapPath(m.Groups[1].Value))));
         }
     }
 }
