@@ -10,7 +10,6 @@ namespace Lucky.AssetManager.Tests
     public class CombineTests
     {
         private const string CssHash = "<link rel=\"stylesheet\" type=\"text/css\" href=\"/AssetCache/[0-9a-f]{32}\\.css\" />";
-        private const string JsHash = "<script type=\"text/javascript\" src=\"/AssetCache/[0-9a-f]{32}\\.js\"></script>";
 
         /// <summary>
         /// Writes a layout and a view file of each type and registers them, the view's first.
