@@ -16,8 +16,7 @@ namespace Lucky.AssetManager.Web
         public static ICssAssetBuilder MasterAsset( string path, string assetGroup = null)
         {
             // Layout-page assets are rendered first, before the assets registered by views.
-            bool onLayoutPage = true;
-            return Asset(path,assetGroup,onLayoutPage);
+            return Asset(path, assetGroup, true);
         }
 
         public static ICssAssetBuilder Asset(string path, string assetGroup = null, bool onLayoutPage = false)

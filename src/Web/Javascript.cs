@@ -16,8 +16,7 @@ namespace Lucky.AssetManager.Web
         public static IJavascriptAssetBuilder MasterAsset( string path, string assetGroup = null)
         {
             // Layout-page scripts are rendered first, before the scripts registered by views.
-            bool onLayoutPage = true;
-            return Asset(path, assetGroup, onLayoutPage);
+            return Asset(path, assetGroup, true);
         }
 
         public static IJavascriptAssetBuilder Asset(string path, string assetGroup = null, bool onLayoutPage=false)
